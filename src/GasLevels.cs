@@ -29,6 +29,12 @@ public class GasLevels : MonoBehaviour
         SetGasValues(true);
     }
 
+    private void Start()
+    {
+        // The Ventilation card on this GameObject decides whether the air is safe
+        SetGasValues(GetComponent<WorkCardObjectInvisible>().isOk);
+    }
+
     public void SetGasValues(bool isOk)
     {
         // Generate safe gas values to start with

@@ -66,7 +66,7 @@ public class gasDetector2d : MonoBehaviour
         return "O2: " + o2_level + " % " +
             "\nCO: " + co_level + " ppm " +
             "\nNO2: " + no2_level + " ppm " +
-            "\nNH3: " + nh3_level + " pmm";
+            "\nNH3: " + nh3_level + " ppm";
     }
 
     private void GetGasValues()

@@ -1,0 +1,30 @@
+// Stand-in for Unity's Color.
+using System;
+
+namespace UnityEngine;
+
+/// <summary>
+/// A colour with alpha, each part from 0 to 1.
+/// </summary>
+public struct Color
+{
+    public float r;
+    public float g;
+    public float b;
+    public float a;
+
+    public Color(float r, float g, float b, float a)
+    {
+        this.r = r;
+        this.g = g;
+        this.b = b;
+        this.a = a;
+    }
+
+    public static Color black => new Color(0, 0, 0, 1);
+    public static Color white => new Color(1, 1, 1, 1);
+    public static Color green => new Color(0, 1, 0, 1);
+    public static Color red => new Color(1, 0, 0, 1);
+
+    public override string ToString() => FormattableString.Invariant($"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})");
+}
