@@ -49,6 +49,9 @@ public static class Commands
                 case "pose":
                     Pose(words[1], Vector(words[2]), Vector(words.ElementAtOrDefault(3) ?? "0,0"));
                     break;
+                case "destroy":
+                    UnityEngine.Object.Destroy(Find(words[1]));
+                    break;
                 case "trigger":
                     OVRInput.Press(OVRInput.Button.PrimaryIndexTrigger, Enum.Parse<OVRInput.Controller>(words[1]));
                     break;

@@ -123,7 +123,7 @@ public static class Scenes
 
     private static GameObject BuildPlayerVR()
     {
-        // The rig is made first, so VRControls reads the controllers before the items use them
+        // Made first, so VRControls reads the controllers before the items
         GameObject rig = Make("PlayerVR");
         VRControls controls = rig.AddComponent<VRControls>();
         controls.vREnvironment = Environment;

@@ -14,7 +14,7 @@ using Xunit;
 /// </summary>
 public static class Game
 {
-    // Starts in the menu and goes down the Drifting mine
+    // The menu, then the Drifting mine
     public static string Mine(params string[] args)
     {
         Start(args);

@@ -45,8 +45,7 @@ public class MineTests
         Assert.True(Follows("GasDetector2D", 0.25f));
         Run("click GasDetector2D Hide", "frames 40");
         Assert.True(Follows("GasDetector2D", 0, -5));
-        Object.Destroy(Find("GasLevels"));
-        Assert.Contains("Error: GasLevels gameobject is missing from the scene!", Run("frames 1"));
+        Assert.Contains("Error: GasLevels gameobject is missing from the scene!", Run("destroy GasLevels"));
     }
 
     [Fact]

@@ -57,8 +57,9 @@ public class Player2DTests
         Run("frames 13");
         Assert.Equal(new Vector3(5, 0, -2), body.position);
         Assert.Equal(90, body.eulerAngles.y, 3);
-        Run("frames 13");
+        Run("frames 13", "click Body SetMouseLook 45");
         Assert.Equal(0, fade.color.a);
+        Assert.Equal(45, body.eulerAngles.y, 3);
     }
 
     [Fact]

@@ -40,7 +40,7 @@ public static class Physics
         return near > 0 && near <= far ? near : float.PositiveInfinity;
     }
 
-    // Narrows the ray to where it lies between one axis' two faces; a parallel ray divides by 0
+    // Narrows the ray to between one axis' two faces (a parallel ray divides by 0)
     private static void Slab(float o, float d, float half, ref float near, ref float far)
     {
         float t1 = (-half - o) / d;

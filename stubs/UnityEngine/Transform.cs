@@ -41,7 +41,7 @@ public class Transform : Component
 
     public void SetParent(Transform newParent, bool worldPositionStays)
     {
-        // Only the local pose stays
+        // As with worldPositionStays false: the local pose stays
         parent?.children.Remove(this);
         parent = newParent;
         newParent?.children.Add(this);
