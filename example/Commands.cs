@@ -115,8 +115,9 @@ public static class Commands
             OVRInput.SetLocalControllerPose(controller, position, rotation);
             return;
         }
-        Find(name).transform.position = position;
-        Find(name).transform.rotation = rotation;
+        Transform hand = Find(name).transform;
+        hand.position = position;
+        hand.rotation = rotation;
     }
 
     private static object Parse(string text, Type type)

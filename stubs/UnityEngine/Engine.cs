@@ -123,7 +123,7 @@ public static class Engine
 
     private static void Call(string message)
     {
-        foreach (MonoBehaviour behaviour in Objects.ToArray().SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
+        foreach (MonoBehaviour behaviour in Objects.SelectMany(g => g.GetComponents<MonoBehaviour>()).ToList())
         {
             // Live scripts only; Start once, before their first frame
             if (!behaviour.destroyed && behaviour.awake && behaviour.enabled && behaviour.gameObject.activeInHierarchy && !(message == "Start" && behaviour.started))
