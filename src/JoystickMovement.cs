@@ -118,18 +118,15 @@ public class JoystickMovement : MonoBehaviour
     {
         float elapsedTime = 0;
         float fadeTime = 0.25f;
-        float targetAlpha = 0;
         // The last step can overshoot fadeTime, so the alpha is clamped and then set exactly to
         // endAlpha after the loop.
         while(elapsedTime < fadeTime)
         {
             elapsedTime += Time.deltaTime;
-            targetAlpha = Mathf.Lerp(startAlpha, endAlpha, Mathf.Clamp01(elapsedTime / fadeTime));
-            SetFadeAlpha(targetAlpha);
+            SetFadeAlpha(Mathf.Lerp(startAlpha, endAlpha, Mathf.Clamp01(elapsedTime / fadeTime)));
             yield return new WaitForEndOfFrame();
         }
-        targetAlpha = endAlpha;
-        SetFadeAlpha(targetAlpha);
+        SetFadeAlpha(endAlpha);
     }
 
     void SetFadeAlpha(float alpha)

@@ -44,8 +44,7 @@ public class Radio2d : MonoBehaviour
             // camera. When hidden, the target is 5 units below the camera.
             Vector3 targetPosition = playerCamera.transform.position + playerCamera.transform.forward * 0.25f;
             transform.position = Vector3.Lerp(transform.position, targetPosition, 0.25f);
-            Quaternion targetRotation = Quaternion.LookRotation(transform.position - playerCamera.transform.position);
-            transform.rotation = targetRotation;
+            transform.rotation = Quaternion.LookRotation(transform.position - playerCamera.transform.position);
             return;
         }
         transform.position = Vector3.Lerp(transform.position, playerCamera.transform.position + Vector3.down * 5f, 0.25f);
@@ -65,7 +64,6 @@ public class Radio2d : MonoBehaviour
         }
         // Each bar is 20% of the meter: 2 gives 0.4 and 4 gives 0.8, so the meter never fills
         // completely. 0 leaves it empty.
-        float receptionTarget = reception * 20f / 100f;
-        receptionMeter.fillAmount = receptionTarget;
+        receptionMeter.fillAmount = reception * 20f / 100f;
     }
 }

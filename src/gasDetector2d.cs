@@ -53,8 +53,7 @@ public class gasDetector2d : MonoBehaviour
             // units below when hidden.
             Vector3 targetPosition = playerCamera.transform.position + playerCamera.transform.forward * 0.25f;
             transform.position = Vector3.Lerp(transform.position, targetPosition, 0.25f);
-            Quaternion targetRotation = Quaternion.LookRotation(transform.position - playerCamera.transform.position);
-            transform.rotation = targetRotation;
+            transform.rotation = Quaternion.LookRotation(transform.position - playerCamera.transform.position);
             return;
         }
         transform.position = Vector3.Lerp(transform.position, playerCamera.transform.position + Vector3.down * 5f, 0.25f);
