@@ -40,7 +40,7 @@ public class VRPointer : MonoBehaviour
             if (Physics.Raycast(pos, dir * Vector3.forward, out hit, 100))
             {
                 VRPressButton button = hit.transform.GetComponent<VRPressButton>();
-                TabletOption to = hit.transform.GetComponent<TabletOption>();
+                TabletOption option = hit.transform.GetComponent<TabletOption>();
 
                 _pointerLine.SetPosition(0, pos);
                 _pointerLine.SetPosition(1, hit.point);
@@ -54,9 +54,9 @@ public class VRPointer : MonoBehaviour
                     {
                         button.Press();
                     }
-                    else if (to != null)
+                    else if (option != null)
                     {
-                        to.Press();
+                        option.Press();
                     }
                 }
             }
@@ -81,7 +81,7 @@ public class VRPointer : MonoBehaviour
                     if (Physics.Raycast(pos, dir * Vector3.forward, out hit, 100))
                     {
                         VRPressButton button = hit.transform.GetComponent<VRPressButton>();
-                        TabletOption to = hit.transform.GetComponent<TabletOption>();
+                        TabletOption option = hit.transform.GetComponent<TabletOption>();
 
                         _pointerLine.SetPosition(0, pos);
                         _pointerLine.SetPosition(1, hit.point);
@@ -93,9 +93,9 @@ public class VRPointer : MonoBehaviour
                             {
                                 button.Press();
                             }
-                            else if (to != null)
+                            else if (option != null)
                             {
-                                to.Press();
+                                option.Press();
                             }
                         }
                     }
